@@ -210,9 +210,9 @@ namespace naichilab
 
 			//レビューダイアログの出現判定を行って、条件を満たしていれば出現させる
 			var rs = GameManager.Instance.SaveData.ReviewStatus();
-			// The review request appears only for Yet or MataKondo; any other status goes straight
+			// The review request appears only for None or MataKondo; any other status goes straight
 			// on.
-			if (rs == ReviewStatus.Yet || rs == ReviewStatus.MataKondo)
+			if (rs == ReviewStatus.None || rs == ReviewStatus.MataKondo)
 			{
 				MyLogger.Log("レビューダイアログを表示する");
 				SeManager.Instance.Play("button");

@@ -59,6 +59,11 @@ namespace naichilab
             return this.Setting.GetFieldChangeIntervalSeconds();
         }
 
+        public int GetNeedOrbCountForEvolution()
+        {
+            return this.Setting.GetNeedOrbCountForEvolution();
+        }
+
         /// <summary>
         /// イベントの生存時間
         /// </summary>
@@ -141,6 +146,11 @@ namespace naichilab
         {
             // 4 s instead of the release 300 s.
             return 4;
+        }
+
+        public int GetNeedOrbCountForEvolution()
+        {
+            return r.GetNeedOrbCountForEvolution();
         }
 
         /// <summary>
@@ -240,6 +250,11 @@ namespace naichilab
         public float GetFieldChangeIntervalSeconds()
         {
             return FieldChangeIntervalSeconds;
+        }
+
+        public int GetNeedOrbCountForEvolution()
+        {
+            return NeedOrbCountForEvolution;
         }
 
         /// <summary>

@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace naichilab
+{
+    /// <summary>
+    /// イベントのデータ（Resources/Events）
+    /// </summary>
+    public class EventScriptableObject : ScriptableObject
+    {
+        public List<string> SelectionsJapanese;
+        public List<string> SelectionsEnglish;
+
+        /// <summary>
+        /// セーブデータの言語の選択肢
+        /// </summary>
+        public List<string> GetSelections()
+        {
+            return LanguageDetecter.IsJapanese ? SelectionsJapanese : SelectionsEnglish;
+        }
+    }
+}

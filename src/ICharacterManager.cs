@@ -1,0 +1,7 @@
+namespace naichilab
+{
+    public interface ICharacterManager
+    {
+        void HideCharacter();
+    }
+}

@@ -1,0 +1,6 @@
+namespace naichilab
+{
+    public interface IEventProcessor
+    {
+    }
+}

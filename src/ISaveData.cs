@@ -1,0 +1,37 @@
+using System;
+
+namespace naichilab
+{
+    /// <summary>
+    /// セーブデータ。書き込むたびに最終更新日時が記録される。
+    /// </summary>
+    public interface ISaveData
+    {
+        DateTime LastUpdated();
+
+        /// <summary>
+        /// key に保存されたオーブ数（OrbGenerator_&lt;種類&gt;_Bonus など）
+        /// </summary>
+        int CurrentOrb(string key);
+        void CurrentOrb(string key, int number);
+
+        bool EnableBGM { get; }
+        bool EnableSE { get; }
+        bool EnableNotification { get; }
+        bool IsJapanese { get; }
+
+        CharacterId CharacterId();
+        int ClearCount { get; }
+        ReviewStatus ReviewStatus();
+
+        bool TutorialOdekakeDone();
+        void TutorialOdekakeDone(bool value);
+
+        int PossessionOrb();
+
+        /// <summary>
+        /// 最後にフィールドを変更した日時（FieldChangeRemainTime が読む）
+        /// </summary>
+        DateTime LastFieldChanged();
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace naichilab
+{
+    public class PlayerPrefsSaveRequestManager : MonoBehaviour
+    {
+    }
+}
