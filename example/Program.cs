@@ -11,6 +11,7 @@ namespace naichilab.Example
     {
         public static void Main(string[] args)
         {
+            Host.RealTime = true;
             Host.Start(
                 args.Length > 0 ? args[0] : null,
                 args.Length > 1 ? bool.Parse(args[1]) : true,

@@ -56,6 +56,10 @@ namespace naichilab
 
         private void Update()
         {
+            if (!audioSource.isPlaying)
+            {
+                return;
+            }
             float goal = stopping ? 0 : TargetVolume;
             audioSource.volume = Mathf.MoveTowards(audioSource.volume, goal, Time.deltaTime / TimeToFade);
             if (stopping && audioSource.volume <= 0)

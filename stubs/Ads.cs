@@ -4,11 +4,7 @@ using System;
 namespace GoogleMobileAds.Api
 {
 
-    public class Reward : EventArgs
-    {
-        public string Type { get; set; }
-        public double Amount { get; set; }
-    }
+    public class Reward : EventArgs { }
 
     public class RewardBasedVideoAd
     {
@@ -16,7 +12,6 @@ namespace GoogleMobileAds.Api
         double played;
         public static RewardBasedVideoAd Instance { get; private set; } = new RewardBasedVideoAd();
         public event EventHandler<Reward> OnAdRewarded;
-        public event EventHandler<EventArgs> OnAdClosed;
         public float VideoSeconds = 5;
         public bool IsPlaying { get; private set; }
         public void LoadAd(string adUnitId) => loaded = true;
@@ -36,8 +31,7 @@ namespace GoogleMobileAds.Api
             if (played + 1e-6 < VideoSeconds) return;
             IsPlaying = false;
             loaded = false;
-            OnAdRewarded?.Invoke(this, new Reward { Type = "orb", Amount = 1 });
-            OnAdClosed?.Invoke(this, EventArgs.Empty);
+            OnAdRewarded?.Invoke(this, new Reward());
         }
 
         internal static void Reset() => Instance = new RewardBasedVideoAd();

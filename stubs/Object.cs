@@ -27,28 +27,12 @@ namespace UnityEngine
         public override bool Equals(object other) => other is Object o ? this == o : other is null && destroyed;
         public override int GetHashCode() => base.GetHashCode();
         public override string ToString() => name;
-        public static T Instantiate<T>(T original) where T : Object => Instantiate(original, null);
 
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            if (original is GameObject go) return (T)(Object)Clone(go, parent);
-            if (original is Component c) return (T)(Object)Clone(c.gameObject, parent).components.First(x => x.GetType() == c.GetType());
-            throw new ArgumentException("Instantiate needs a GameObject or a Component");
-        }
-
-        static GameObject Clone(GameObject original, Transform parent)
+        public static T Instantiate<T>(T original, Transform parent) where T : GameObject
         {
             var copy = new GameObject(original.name + "(Clone)");
-            if (parent != null) copy.transform.parent = parent;
-            var used = new List<Component>();
-            foreach (var c in original.components.ToArray())
-            {
-                var t = c.GetType();
-                if (t == typeof(Transform)) continue;
-                var have = copy.components.FirstOrDefault(x => x.GetType() == t && !used.Contains(x));
-                used.Add(have ?? copy.AddComponent(t));
-            }
-            return copy;
+            copy.transform.parent = parent;
+            return (T)(Object)copy;
         }
 
         public static void Destroy(Object obj)
@@ -95,7 +79,6 @@ namespace UnityEngine
         internal string sceneName;
         bool active = true;
         Transform _transform;
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false) { }
 
         internal GameObject(string name, bool prefab)
@@ -176,17 +159,12 @@ namespace UnityEngine
         public static GameObject Find(string name) =>
             Player.objects.FirstOrDefault(g => !g.destroyed && g.activeInHierarchy && g.name == name);
 
-        public void SendMessage(string methodName) => Send(methodName, null, false);
-        public void SendMessage(string methodName, object value) => Send(methodName, value, true);
-
-        void Send(string methodName, object value, bool hasValue)
+        public void SendMessage(string methodName)
         {
             foreach (var mb in components.OfType<MonoBehaviour>().ToArray())
             {
-                if (mb.destroyed) continue;
-                var m = hasValue ? Player.FindMethod(mb.GetType(), methodName, 1) : null;
-                if (m != null) Player.Invoke(mb, m, value);
-                else if ((m = Player.FindMethod(mb.GetType(), methodName, 0)) != null) Player.Invoke(mb, m);
+                var m = Player.FindMethod(mb.GetType(), methodName, 0);
+                if (!mb.destroyed && m != null) Player.Invoke(mb, m);
             }
         }
     }

@@ -27,7 +27,6 @@ namespace UnityEngine
                 return File.Exists(file) ? Read<T>(file) : null;
             }
             if (typeof(T) == typeof(GameObject)) return (T)(Object)new GameObject(path, true);
-            if (typeof(Component).IsAssignableFrom(typeof(T))) return (T)(Object)new GameObject(path, true).AddComponent(typeof(T));
             var asset = (T)Activator.CreateInstance(typeof(T), true);
             asset.name = path;
             return asset;

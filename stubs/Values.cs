@@ -27,8 +27,6 @@ namespace UnityEngine
             this.y = y;
             this.z = z;
         }
-
-        public static Vector3 zero => new Vector3(0, 0, 0);
     }
 
     public struct Quaternion
@@ -95,6 +93,5 @@ namespace UnityEngine
     {
         static readonly System.Random rng = new System.Random();
         public static int Range(int min, int maxExclusive) => maxExclusive <= min ? min : rng.Next(min, maxExclusive);
-        public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
     }
 }
