@@ -1,5 +1,5 @@
 using System;
-using naichilab;
+using UnityEngine;
 
 namespace naichilab.Example
 {
@@ -20,11 +20,12 @@ namespace naichilab.Example
                 args.Length > 4 && bool.Parse(args[4]));
 
             string line;
-            while (!Host.HasQuit && (line = Console.ReadLine()) != null)
+            while (!Player.HasQuit && (line = Console.ReadLine()) != null)
             {
                 Console.Write(Host.Run(line));
             }
-            Host.Quit();
+            // Leaving the game saves the prefs, as quitting the player does.
+            Application.Quit();
         }
     }
 }

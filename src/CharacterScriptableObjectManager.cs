@@ -5,9 +5,6 @@ namespace naichilab
 {
     public class CharacterScriptableObjectManager : MonoBehaviour
     {
-        /// <summary>
-        /// セーブデータのキャラクターのデータ
-        /// </summary>
         public CharacterScriptableObject GetCurrentCharacter()
         {
             var id = GameManager.Instance.SaveData.CharacterId();

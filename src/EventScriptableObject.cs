@@ -11,9 +11,6 @@ namespace naichilab
         public List<string> SelectionsJapanese;
         public List<string> SelectionsEnglish;
 
-        /// <summary>
-        /// セーブデータの言語の選択肢
-        /// </summary>
         public List<string> GetSelections()
         {
             return LanguageDetecter.IsJapanese ? SelectionsJapanese : SelectionsEnglish;

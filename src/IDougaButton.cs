@@ -1,8 +1,5 @@
 namespace naichilab
 {
-    /// <summary>
-    /// 動画広告ボタン。IWorldSerihuButtonController と同じ形。
-    /// </summary>
     public interface IDougaButton
     {
         void In();

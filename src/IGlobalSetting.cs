@@ -1,8 +1,5 @@
 namespace naichilab
 {
-    /// <summary>
-    /// ゲームの調整値。時間はすべて秒。
-    /// </summary>
     public interface IGlobalSetting
     {
         float GetOrbGenerateTotalSeconds();

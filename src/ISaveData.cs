@@ -9,9 +9,6 @@ namespace naichilab
     {
         DateTime LastUpdated();
 
-        /// <summary>
-        /// key に保存されたオーブ数（OrbGenerator_&lt;種類&gt;_Bonus など）
-        /// </summary>
         int CurrentOrb(string key);
         void CurrentOrb(string key, int number);
 
@@ -29,9 +26,6 @@ namespace naichilab
 
         int PossessionOrb();
 
-        /// <summary>
-        /// 最後にフィールドを変更した日時（FieldChangeRemainTime が読む）
-        /// </summary>
         DateTime LastFieldChanged();
     }
 }

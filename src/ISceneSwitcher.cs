@@ -10,18 +10,12 @@ namespace naichilab
 
         void ShowDialog(Dialogs dialog);
 
-        /// <summary>
-        /// 開いているダイアログをすべて閉じる
-        /// </summary>
         void CloseDialog();
 
         List<Dialogs> GetCurrentDialogs();
 
         bool IsMultipleSceneLoaded();
 
-        /// <summary>
-        /// 成長ボタンの表示を現在の画面と所持オーブ数に合わせる
-        /// </summary>
         void UpdateEvoInfo();
     }
 }

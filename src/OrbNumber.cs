@@ -1,8 +1,5 @@
 namespace naichilab
 {
-    /// <summary>
-    /// 種類ごとのオーブ数
-    /// </summary>
     public class OrbNumber
     {
         public int StandardOrb { get; private set; }

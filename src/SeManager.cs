@@ -2,9 +2,6 @@ using UnityEngine;
 
 namespace naichilab
 {
-    /// <summary>
-    /// 効果音を Resources/SE から一度だけ鳴らす
-    /// </summary>
     [RequireComponent(typeof(AudioSource))]
     public class SeManager : SingletonMonoBehaviour<SeManager>
     {

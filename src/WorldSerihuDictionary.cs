@@ -12,9 +12,6 @@ namespace naichilab
             serihuSets = Resources.LoadAll<WorldSerihuScriptableObject>("WorldSerihu");
         }
 
-        /// <summary>
-        /// セリフを 1 組選び、セーブデータの言語の行を返す
-        /// </summary>
         public List<string> GetRandomSerihu()
         {
             var serihu = serihuSets[Random.Range(0, serihuSets.Length)];

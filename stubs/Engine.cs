@@ -107,11 +107,10 @@ namespace UnityEngine
         internal bool done;
         internal int resumeFrame;
         internal double until;
-        internal Coroutine waitFor;
         internal Coroutine() { }
 
         internal bool Ready() =>
-            Player.frame >= resumeFrame && (waitFor == null || waitFor.done) && Time.clock + 1e-6 >= until;
+            Player.frame >= resumeFrame && Time.clock + 1e-6 >= until;
     }
 
     [AttributeUsage(AttributeTargets.Field)]
@@ -122,7 +121,6 @@ namespace UnityEngine
     {
         internal readonly Type[] types;
         public RequireComponent(Type requiredComponent) => types = new[] { requiredComponent };
-        public RequireComponent(Type requiredComponent, Type requiredComponent2) => types = new[] { requiredComponent, requiredComponent2 };
     }
 
     [AttributeUsage(AttributeTargets.Field)]

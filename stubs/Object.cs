@@ -65,7 +65,6 @@ namespace UnityEngine
             foreach (var go in Player.objects.ToArray())
             {
                 if (go.destroyed || !go.activeInHierarchy) continue;
-                if (go is T) found.Add(go);
                 found.AddRange(go.components.Where(c => !c.destroyed && c is T));
             }
             return found.OrderBy(o => o.seq).Cast<T>().ToArray();
@@ -95,16 +94,6 @@ namespace UnityEngine
         public Transform transform => _transform;
         public bool activeSelf => active;
         public bool activeInHierarchy => active && (_transform.parent == null || _transform.parent.gameObject.activeInHierarchy);
-
-        public SceneManagement.Scene scene
-        {
-            get
-            {
-                var t = _transform;
-                while (t.parent != null) t = t.parent;
-                return new SceneManagement.Scene(t.gameObject.sceneName);
-            }
-        }
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 

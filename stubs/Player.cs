@@ -49,9 +49,7 @@ namespace UnityEngine
         }
 
         public static void PressKey(KeyCode key) => pendingKeys.Add(key);
-        public static void Tap() => pendingTap = true;
-
-        public static void Tap(string objectName)
+        public static void Tap(string objectName = null)
         {
             pendingTap = true;
             pendingTapName = objectName;
@@ -170,8 +168,7 @@ namespace UnityEngine
 
         internal static void Invoke(MonoBehaviour mb, MethodInfo m, params object[] args)
         {
-            var result = m.Invoke(mb, BindingFlags.DoNotWrapExceptions, null, args, null);
-            if (result is IEnumerator routine) mb.StartCoroutine(routine);
+            m.Invoke(mb, BindingFlags.DoNotWrapExceptions, null, args, null);
         }
 
         static void Call(MonoBehaviour mb, string name, params object[] args)
@@ -202,19 +199,14 @@ namespace UnityEngine
             if (!more)
             {
                 Drop(co);
-                foreach (var waiter in coroutines.ToArray())
-                    if (waiter.waitFor == co && waiter.Ready() && Active(waiter.owner)) Step(waiter);
                 return;
             }
             co.resumeFrame = frame + 1;
             co.until = 0;
-            co.waitFor = null;
             switch (co.routine.Current)
             {
                 case WaitForSeconds w: co.until = Time.clock + w.seconds; break;
                 case WaitForSecondsRealtime w: co.until = Time.clock + w.seconds; break;
-                case Coroutine c: co.waitFor = c; break;
-                case IEnumerator e: co.waitFor = StartCoroutine(co.owner, e); break;
             }
         }
     }
