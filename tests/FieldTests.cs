@@ -75,13 +75,15 @@ namespace naichilab.Tests
         public void ZukanAndBackToField()
         {
             Start(Done);
-            Run("press ZukanButton", "wait 0.2");
+            Run("press ZukanButton", "wait 1");
             Assert.Equal(Windows.Zukan, Window());
             Assert.Equal("BGM/Zukan", Bgm().clip.name);
             Assert.False(Active("TextArea"));
             Run("key escape");
             Assert.Equal(Windows.Field, Window());
-            Run("press ZukanButton", "wait 0.2", "press HomeButton");
+            Run("press ZukanButton", "wait 0.2");
+            Assert.Equal(1, Bgm().volume);
+            Run("press HomeButton");
             Assert.Equal(Windows.Field, Window());
             Assert.Equal(2, SeManager.Instance.GetComponent<AudioSource>().OneShots.Count(c => c.name == "SE/button"));
         }
