@@ -97,9 +97,7 @@ namespace UnityEngine
                 if (tapName != null)
                 {
                     var target = GameObject.Find(tapName);
-                    if (target != null)
-                        foreach (var mb in target.components.OfType<MonoBehaviour>().ToArray())
-                            if (Live(mb)) Call(mb, "OnMouseDown");
+                    if (target != null) target.SendMessage("OnMouseDown");
                 }
                 foreach (var mb in behaviours.ToArray())
                     if (Running(mb)) Call(mb, "Update");
