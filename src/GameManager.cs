@@ -211,11 +211,7 @@ namespace naichilab
         {
             DateTime lastUpdate = SingletonMonoBehaviour<GameManager>.Instance.SaveData.LastUpdated();
             DateTime now = DateTime.Now;
-            // Only time of day is used, so the date is ignored: leaving at 23:00 and returning at
-            // 01:00 gives -79200 s, and a gap of a day or more loses whole days.
-            float lastUpdatedSec = (float)lastUpdate.Hour * 60.0f * 60.0f + (float)lastUpdate.Minute * 60.0f + (float)lastUpdate.Second;
-            float nowSec = (float)now.Hour * 60.0f * 60.0f + (float)now.Minute * 60.0f + (float)now.Second;
-            float sa = nowSec - lastUpdatedSec;
+            float sa = (float)(now - lastUpdate).TotalSeconds;
             // Truncates, e.g. 95 s / 30 = 3 orbs.
             int bonus = (int)(sa / SingletonMonoBehaviour<GameManager>.Instance.Setting.GetNonActiveOrbGenerateIntervalSeconds());
             SingletonMonoBehaviour<GameManager>.Instance.SaveData.CurrentOrb("OrbGenerator_Standard_Bonus", bonus);

@@ -62,10 +62,10 @@ namespace naichilab.Tests
             Assert.Equal(3, StandardOrbs());
             Assert.Empty(NotificationManager.Pending);
 
-            Start(Done + "LastUpdated=" + Ago(95) + "\n");
+            Start(Done + "LastUpdated=" + Ago(86400 + 95) + "\n");
             Run("press HelpButton", "resume");
             Assert.Equal(0, StandardOrbs());
-            Assert.Equal(3, Manager.SaveData.CurrentOrb("OrbGenerator_Standard_Bonus"));
+            Assert.Equal(2883, Manager.SaveData.CurrentOrb("OrbGenerator_Standard_Bonus"));
         }
 
         [Fact]
