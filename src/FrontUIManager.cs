@@ -33,11 +33,11 @@ namespace naichilab
             
             // Runs before the orb count and name are set, so the evolution button state is
             // refreshed as soon as the panel exists.
-            SingletonMonoBehaviour<GameManager>.Instance.SceneSwitcher.UpdateEvoInfo();
+            GameManager.Instance.SceneSwitcher.UpdateEvoInfo();
             UpdateOrbCount();
 
             // キャラクター名
-            var currentCharacter = SingletonMonoBehaviour<GameManager>.Instance.CharacterScriptableObjectManager.GetCurrentCharacter();
+            var currentCharacter = GameManager.Instance.CharacterScriptableObjectManager.GetCurrentCharacter();
             this.SetCharacterName(currentCharacter.GetCharacterName());
         }
 
@@ -126,7 +126,7 @@ namespace naichilab
             }
 
             // Reads the saved orb count, not the generator's on-screen orbs.
-            int num = SingletonMonoBehaviour<GameManager>.Instance.SaveData.PossessionOrb();
+            int num = GameManager.Instance.SaveData.PossessionOrb();
             controller.UpdateOrbCount(num);
         }
 

@@ -65,7 +65,7 @@ namespace naichilab
             }
 
             // キャラが卵の場合
-            if (SingletonMonoBehaviour<GameManager>.Instance.SaveData.CharacterId() == CharacterId.c11_Tamago) {
+            if (GameManager.Instance.SaveData.CharacterId() == CharacterId.c11_Tamago) {
                 ColorChange(0);
             }
             else
@@ -75,10 +75,10 @@ namespace naichilab
                     ColorChange(1);
                     // The outing tutorial dialog is shown only once; the flag is saved before the
                     // dialog opens so it is not shown again.
-                    if (!SingletonMonoBehaviour<GameManager>.Instance.SaveData.TutorialOdekakeDone())
+                    if (!GameManager.Instance.SaveData.TutorialOdekakeDone())
                     {
-                        SingletonMonoBehaviour<GameManager>.Instance.SaveData.TutorialOdekakeDone(true);
-                        SingletonMonoBehaviour<GameManager>.Instance.SceneSwitcher.ShowDialog(Dialogs.TutorialOdekake);
+                        GameManager.Instance.SaveData.TutorialOdekakeDone(true);
+                        GameManager.Instance.SceneSwitcher.ShowDialog(Dialogs.TutorialOdekake);
                     }
                 }
                 else {

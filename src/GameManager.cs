@@ -199,7 +199,7 @@ namespace naichilab
                 return 0;
             }
 
-            int allGenerateTime = (int)((float)spare * (float)SingletonMonoBehaviour<GameManager>.Instance.Setting.GetNonActiveOrbGenerateIntervalSeconds());
+            int allGenerateTime = (int)((float)spare * (float)GameManager.Instance.Setting.GetNonActiveOrbGenerateIntervalSeconds());
             MyLogger.Log($"{allGenerateTime}秒でMAXになります。");
             return allGenerateTime;
         }
@@ -209,12 +209,12 @@ namespace naichilab
         /// </summary>
         public void GainSleepBonusOrb()
         {
-            DateTime lastUpdate = SingletonMonoBehaviour<GameManager>.Instance.SaveData.LastUpdated();
+            DateTime lastUpdate = GameManager.Instance.SaveData.LastUpdated();
             DateTime now = DateTime.Now;
             float sa = (float)(now - lastUpdate).TotalSeconds;
             // Truncates, e.g. 95 s / 30 = 3 orbs.
-            int bonus = (int)(sa / SingletonMonoBehaviour<GameManager>.Instance.Setting.GetNonActiveOrbGenerateIntervalSeconds());
-            SingletonMonoBehaviour<GameManager>.Instance.SaveData.CurrentOrb("OrbGenerator_Standard_Bonus", bonus);
+            int bonus = (int)(sa / GameManager.Instance.Setting.GetNonActiveOrbGenerateIntervalSeconds());
+            GameManager.Instance.SaveData.CurrentOrb("OrbGenerator_Standard_Bonus", bonus);
             MyLogger.Log($"Sleep Bonus : SpendTime={sa} GainedBonusOrb={bonus}");
         }
 
@@ -223,8 +223,8 @@ namespace naichilab
         /// </summary>
         public void GainFieldChangeBonusOrb()
         {
-            int bonus = SingletonMonoBehaviour<GameManager>.Instance.Setting.GetOrbBonus_FieldChange();
-            SingletonMonoBehaviour<GameManager>.Instance.SaveData.CurrentOrb("OrbGenerator_FieldChangeBonus_Bonus", bonus);
+            int bonus = GameManager.Instance.Setting.GetOrbBonus_FieldChange();
+            GameManager.Instance.SaveData.CurrentOrb("OrbGenerator_FieldChangeBonus_Bonus", bonus);
             MyLogger.Log($"Field change bonus : {bonus}");
         }
 
@@ -284,29 +284,29 @@ namespace naichilab
         public void LoadVolume()
         {
             // BGMの音量反映
-            SingletonMonoBehaviour<BgmManager>.Instance.TargetVolume = SaveData.EnableBGM ? SingletonMonoBehaviour<GameManager>.Instance.Setting.BGMVolume : 0f;
+            BgmManager.Instance.TargetVolume = SaveData.EnableBGM ? GameManager.Instance.Setting.BGMVolume : 0f;
             // 世界の声、動画広告再生中ならBGMが出ないように調整
-            if (SingletonMonoBehaviour<GameManager>.Instance.FrontUIManager.WorldSerihuProcessing)
+            if (GameManager.Instance.FrontUIManager.WorldSerihuProcessing)
             {
-                SingletonMonoBehaviour<BgmManager>.Instance.TargetVolume = 0;
+                BgmManager.Instance.TargetVolume = 0;
             }
 
-            if (SingletonMonoBehaviour<GameManager>.Instance.FrontUIManager.VideoAdsPlaying)
+            if (GameManager.Instance.FrontUIManager.VideoAdsPlaying)
             {
-                SingletonMonoBehaviour<BgmManager>.Instance.TargetVolume = 0;
+                BgmManager.Instance.TargetVolume = 0;
             }
 
-            SingletonMonoBehaviour<BgmManager>.Instance.SetVolumeImmediately();
+            BgmManager.Instance.SetVolumeImmediately();
 
             // SEの音量反映
-            SingletonMonoBehaviour<SeManager>.Instance.Volume = SaveData.EnableSE ? SingletonMonoBehaviour<GameManager>.Instance.Setting.SEVolume : 0f;
+            SeManager.Instance.Volume = SaveData.EnableSE ? GameManager.Instance.Setting.SEVolume : 0f;
             // 世界の声再生中ならSEボリュームを0とする
-            if (SingletonMonoBehaviour<GameManager>.Instance.FrontUIManager.WorldSerihuProcessing)
+            if (GameManager.Instance.FrontUIManager.WorldSerihuProcessing)
             {
-                SingletonMonoBehaviour<SeManager>.Instance.Volume = 0;
+                SeManager.Instance.Volume = 0;
             }
 
-            MyLogger.Log($"Volume BGM={SingletonMonoBehaviour<BgmManager>.Instance.TargetVolume} ,SE={SingletonMonoBehaviour<SeManager>.Instance.Volume}");
+            MyLogger.Log($"Volume BGM={BgmManager.Instance.TargetVolume} ,SE={SeManager.Instance.Volume}");
         }
     }
 }

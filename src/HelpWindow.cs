@@ -91,7 +91,7 @@ namespace naichilab
 
         private void OnPrevButtonPressed()
         {
-            SingletonMonoBehaviour<SeManager>.Instance.Play("button");
+            SeManager.Instance.Play("button");
             // No bounds check; relies on PrevButton being non-interactable on the first page.
             this.currentPageIdx -= 1;
             ShowCurrentPage();
@@ -101,20 +101,20 @@ namespace naichilab
         {
             if (hasNextPage)
             {
-                SingletonMonoBehaviour<SeManager>.Instance.Play("button");
+                SeManager.Instance.Play("button");
                 this.currentPageIdx += 1;
                 ShowCurrentPage();
             }
             else
             {
                 // No button sound here, unlike the page changes.
-                SingletonMonoBehaviour<GameManager>.Instance.SceneSwitcher.CloseDialog();
+                GameManager.Instance.SceneSwitcher.CloseDialog();
             }
         }
 
         public void OnCloseButtonPressed()
         {
-            SingletonMonoBehaviour<GameManager>.Instance.SceneSwitcher.CloseDialog();
+            GameManager.Instance.SceneSwitcher.CloseDialog();
         }
     }
 }

@@ -9,7 +9,7 @@ namespace naichilab
         {
             get
             {
-                return SingletonMonoBehaviour<GameManager>.Instance.SaveData.IsJapanese;
+                return GameManager.Instance.SaveData.IsJapanese;
             }
         }
     }

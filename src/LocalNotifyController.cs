@@ -17,7 +17,7 @@ namespace naichilab
             MyLogger.Log("LocalNotifyController.AddLocalPush sec=" + sec.ToString());
 
             // 通知の鍵を参照して、disabledなら通知を行わない
-            if (!SingletonMonoBehaviour<GameManager>.Instance.SaveData.EnableNotification)
+            if (!GameManager.Instance.SaveData.EnableNotification)
             {
                 return;
             }

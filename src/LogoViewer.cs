@@ -96,7 +96,7 @@ namespace naichilab
             }
             // The screen stays covered while the next window loads.
             fadeAlpha = 1;
-            SingletonMonoBehaviour<GameManager>.Instance.LogoDisplayEnded();
+            GameManager.Instance.LogoDisplayEnded();
         }
     }
 }
