@@ -199,7 +199,7 @@ namespace naichilab
                 return 0;
             }
 
-            int allGenerateTime = (int)((float)spare * (float)GameManager.Instance.Setting.GetNonActiveOrbGenerateIntervalSeconds());
+            int allGenerateTime = (int)(spare * GameManager.Instance.Setting.GetNonActiveOrbGenerateIntervalSeconds());
             MyLogger.Log($"{allGenerateTime}秒でMAXになります。");
             return allGenerateTime;
         }
