@@ -60,7 +60,7 @@ namespace naichilab
         public LocalNotifyController LocalNotifyController { get; private set; }
 
         public SerihuDictionary SerihuDictionary { get; private set; }
-        public WorldSerihuDictionary WorldSerihuDictionaty { get; private set; }
+        public WorldSerihuDictionary WorldSerihuDictionary { get; private set; }
 
         public EventDictionary EventDictionary { get; private set; }
 
@@ -123,7 +123,7 @@ namespace naichilab
             // 汎用形容詞オブジェクト
             this.SerihuDictionary = GetComponent<SerihuDictionary>();
             // 世界のこえのデータ
-            WorldSerihuDictionaty = GetComponent<WorldSerihuDictionary>();
+            WorldSerihuDictionary = GetComponent<WorldSerihuDictionary>();
             // 世界の声以外のイベントのデータ
             this.EventDictionary = GetComponent<EventDictionary>();
 

@@ -65,7 +65,7 @@ namespace naichilab
             controller.Out();
 
             var gameManager = GameManager.Instance;
-            gameManager.FrontUIManager.StartWorldSerihu(gameManager.WorldSerihuDictionaty.GetRandomSerihu());
+            gameManager.FrontUIManager.StartWorldSerihu(gameManager.WorldSerihuDictionary.GetRandomSerihu());
         }
     }
 }
