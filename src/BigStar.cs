@@ -18,8 +18,7 @@ namespace naichilab
 			// Applies the negated parent z angle, so the star's on-screen rotation stays fixed
 			// while the parent spins.
 			var angle = parent.localRotation.eulerAngles;
-			var angle2 = new Vector3(0, 0, -angle.z);
-			myrect.localEulerAngles = angle2;
+			myrect.localEulerAngles = new Vector3(0, 0, -angle.z);
 		}
 	}
 }
